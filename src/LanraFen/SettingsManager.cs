@@ -35,7 +35,7 @@ namespace LanraFen
                         string str = streamReader.ReadToEnd();
                         // This key must match the one in LoadSettings exactly, or files already
                         // saved can no longer be decrypted.
-                        string secretKey = new LanraFen.TextDecoder().Decode(new int[] { 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95, 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95 });
+                        string secretKey = new LanraFen.CharCodeConverter().ToText(new int[] { 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95, 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95 });
                         dataEncryptor.SaveEncryptedText(str, path, secretKey);
                     }
                 }
@@ -72,7 +72,7 @@ namespace LanraFen
             try
             {
                 // This must be the same key that SaveSettings used.
-                string secretKey = new LanraFen.TextDecoder().Decode(new int[] { 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95, 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95 });
+                string secretKey = new LanraFen.CharCodeConverter().ToText(new int[] { 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95, 75, 69, 89, 95, 80, 76, 65, 67, 69, 72, 79, 76, 68, 69, 82, 95 });
                 string str = dataEncryptor.ReadDecryptedText(path, secretKey);
                 // ReadDecryptedText returns null when the file is missing or cannot be decrypted,
                 // so Instance is reset to defaults and never left null.
