@@ -82,10 +82,9 @@ namespace LanraFen
                 if (GenericMethods.IsEqualityPoint(mouseDownPoint, e.Location, 10)) return;
                 if ((MouseButtons & MouseButtons.Left) == MouseButtons.Left)
                 {
+                    // An empty button has nothing to drag, so the static source is left unset.
+                    if (string.IsNullOrEmpty(((LauncherLabel)s).Settings.Path)) return;
                     dragDropLauncherLabrl = (LauncherLabel)s;
-                    // An empty button has nothing to drag, but the static source stays set here,
-                    // so a drop onto another button is still treated as coming from this button.
-                    if (string.IsNullOrEmpty(dragDropLauncherLabrl.Settings.Path)) return;
                     string[] path = { dragDropLauncherLabrl.Settings.Path };
                     DataObject dragData = new DataObject(DataFormats.FileDrop, path);
                     // DoDragDrop blocks until the drop finishes, so the drop handler on the target
