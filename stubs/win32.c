@@ -333,16 +333,20 @@ static void *gdiplus(const char *name)
 }
 
 /* An existing path gets a blank bitmap from libgdiplus, which Mono's Icon.FromHandle takes as an
- * HICON; a missing path gets 0. */
+ * HICON; a missing path gets 0. A backslash separates folders, as on Windows. */
 uintptr_t SHGetFileInfo(const char *path, uint32_t attributes, void *info, uint32_t size, uint32_t flags)
 {
     struct stat st;
+    char unix_path[4096];
     void *bitmap = NULL;
     int pixels = (flags & SHGFI_SMALLICON) ? 16 : 32;
+    size_t i;
     GdipCreateBitmapFromScan0_t create;
 
     (void)attributes;
-    if (!path || stat(path, &st) != 0 || !info || size < sizeof(void *)) return 0;
+    if (!path || strlen(path) >= sizeof unix_path || !info || size < sizeof(void *)) return 0;
+    for (i = 0; (unix_path[i] = path[i] == '\\' ? '/' : path[i]) != 0; i++) continue;
+    if (stat(unix_path, &st) != 0) return 0;
     if (!(flags & SHGFI_ICON)) return 1;
     create = (GdipCreateBitmapFromScan0_t)gdiplus("GdipCreateBitmapFromScan0");
     if (!create || create(pixels, pixels, 0, 0x26200A /* PixelFormat32bppARGB */, NULL, &bitmap) != 0) return 0;
