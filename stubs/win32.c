@@ -169,7 +169,7 @@ unsigned int SendInput(unsigned int count, INPUT *inputs, int size)
             type_char(d, inputs[i].u.ki.wScan, (inputs[i].u.ki.dwFlags & KEYEVENTF_KEYUP) ? 1 : 0);
         }
     }
-    XFlush(d);
+    XSync(d, False);
     pthread_mutex_unlock(&input_lock);
     return count;
 }
