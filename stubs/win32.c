@@ -31,8 +31,8 @@ static Display *get_input_display(void)
     return input_display;
 }
 
-/* The foreground window is the one the program last set; its top-level X window is raised, as
- * Windows brings it to the top. The keyboard focus is left to the X server. */
+/* The foreground window is the one the program last set; as on Windows, its top-level X window
+ * is raised and gets the keyboard focus. */
 static HWND foreground;
 
 BOOL SetForegroundWindow(HWND hwnd)
@@ -47,7 +47,10 @@ BOOL SetForegroundWindow(HWND hwnd)
         while (XQueryTree(d, window, &root, &parent, &children, &n)) {
             if (children) XFree(children);
             if (parent == root) {
+                XWindowAttributes attributes;
                 XRaiseWindow(d, window);
+                if (XGetWindowAttributes(d, window, &attributes) && attributes.map_state == IsViewable)
+                    XSetInputFocus(d, window, RevertToPointerRoot, CurrentTime);
                 break;
             }
             window = parent;
