@@ -16,28 +16,22 @@ namespace LanraFen.Tests
             {
                 MainForm form = Ui.Form;
                 string path = Path.Combine(Program.AppDirectory, "LanraFenAndNeCopy_Settings", "appSettings.config");
-                using (Ui.Answer(d =>
+                Action<Form, DialogResult> edit = (d, result) =>
                 {
                     Ui.Control<CheckBox>(d, "isAjustCursorCheckBox").Checked = false;
                     Ui.Control<RadioButton>(d, "taskbarLeftNeCopyRadioButton").Checked = true;
                     Ui.Control<CheckBox>(d, "hotKeyAltNeCopyCheckBox").Checked = true;
                     Ui.Control<ComboBox>(d, "hotKeyKeyNeCopyComboBox").SelectedItem = Keys.F5;
-                    d.DialogResult = DialogResult.Cancel;
-                }))
+                    d.DialogResult = result;
+                };
+                using (Ui.Answer(d => edit(d, DialogResult.Cancel)))
                 {
                     Ui.Call(form, "label3_Click", form, EventArgs.Empty);
                 }
                 Assert.True(AppSettings.Instance.IsAjustCursor);
 
                 File.Delete(path);
-                using (Ui.Answer(d =>
-                {
-                    Ui.Control<CheckBox>(d, "isAjustCursorCheckBox").Checked = false;
-                    Ui.Control<RadioButton>(d, "taskbarLeftNeCopyRadioButton").Checked = true;
-                    Ui.Control<CheckBox>(d, "hotKeyAltNeCopyCheckBox").Checked = true;
-                    Ui.Control<ComboBox>(d, "hotKeyKeyNeCopyComboBox").SelectedItem = Keys.F5;
-                    d.DialogResult = DialogResult.OK;
-                }))
+                using (Ui.Answer(d => edit(d, DialogResult.OK)))
                 {
                     Ui.Call(form, "label3_Click", form, EventArgs.Empty);
                 }
