@@ -5,6 +5,7 @@
  * X11 where it can.
  */
 #include <X11/Xlib.h>
+#include <X11/Xatom.h>
 #include <X11/XKBlib.h>
 #include <X11/keysym.h>
 #include <X11/extensions/XTest.h>
@@ -31,8 +32,29 @@ static Display *get_input_display(void)
     return input_display;
 }
 
+/* Posts a message to the hwnd (an X window under Mono) as Mono's own X11 PostMessage does. */
+static void post_message(Display *d, HWND hwnd, long message, long wparam, long lparam)
+{
+    XEvent m;
+    memset(&m, 0, sizeof m);
+    m.xclient.type = ClientMessage;
+    m.xclient.window = (Window)hwnd;
+    m.xclient.message_type = XInternAtom(d, "_SWF_PostMessageAtom", False);
+    m.xclient.format = 32;
+    m.xclient.data.l[0] = (long)hwnd;
+    m.xclient.data.l[1] = message;
+    m.xclient.data.l[2] = wparam;
+    m.xclient.data.l[3] = lparam;
+    XSendEvent(d, (Window)hwnd, False, NoEventMask, &m);
+}
+
+#define WM_ACTIVATE 0x0006
+#define WA_ACTIVE 1
+
 /* The foreground window is the one the program last set; as on Windows, its top-level X window
- * is raised and gets the keyboard focus. */
+ * is raised, gets the keyboard focus and becomes the active window: it is announced as a window
+ * manager does (_NET_ACTIVE_WINDOW, Mono's active form) and gets WM_ACTIVATE, so that Mono sends
+ * the keys to it again. */
 static HWND foreground;
 
 BOOL SetForegroundWindow(HWND hwnd)
@@ -51,6 +73,9 @@ BOOL SetForegroundWindow(HWND hwnd)
                 XRaiseWindow(d, window);
                 if (XGetWindowAttributes(d, window, &attributes) && attributes.map_state == IsViewable)
                     XSetInputFocus(d, window, RevertToPointerRoot, CurrentTime);
+                XChangeProperty(d, root, XInternAtom(d, "_NET_ACTIVE_WINDOW", False), XA_WINDOW, 32,
+                                PropModeReplace, (unsigned char *)&window, 1);
+                post_message(d, hwnd, WM_ACTIVATE, WA_ACTIVE, 0);
                 break;
             }
             window = parent;
@@ -213,7 +238,7 @@ static int grab_error(Display *d, XErrorEvent *e)
     return 0;
 }
 
-/* A grabbed key posts WM_HOTKEY to the hwnd as Mono's own X11 PostMessage does. */
+/* A grabbed key posts WM_HOTKEY to the hwnd. */
 static void *hotkey_loop(void *arg)
 {
     struct pollfd pfd;
@@ -228,18 +253,9 @@ static void *hotkey_loop(void *arg)
             XNextEvent(hotkey_display, &e);
             if (e.type != KeyPress) continue;
             for (i = 0; i < hotkey_count; i++) {
-                XEvent m;
                 if (hotkeys[i].code != e.xkey.keycode || hotkeys[i].state != (e.xkey.state & MASKS)) continue;
-                memset(&m, 0, sizeof m);
-                m.xclient.type = ClientMessage;
-                m.xclient.window = (Window)hotkeys[i].hwnd;
-                m.xclient.message_type = XInternAtom(hotkey_display, "_SWF_PostMessageAtom", False);
-                m.xclient.format = 32;
-                m.xclient.data.l[0] = (long)hotkeys[i].hwnd;
-                m.xclient.data.l[1] = WM_HOTKEY;
-                m.xclient.data.l[2] = hotkeys[i].id;
-                m.xclient.data.l[3] = (long)(hotkeys[i].mods | (hotkeys[i].vk << 16));
-                XSendEvent(hotkey_display, (Window)hotkeys[i].hwnd, False, NoEventMask, &m);
+                post_message(hotkey_display, hotkeys[i].hwnd, WM_HOTKEY, hotkeys[i].id,
+                             (long)(hotkeys[i].mods | (hotkeys[i].vk << 16)));
             }
             XFlush(hotkey_display);
         }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -123,7 +124,30 @@ namespace LanraFen.Tests
 
                 HotKey(GenericFields.NeCopyFormHotKeyId);
                 Assert.False(form.GetNeCopyForm().Visible);
+
+                // the launcher, shown again, takes its keys: a real Ctrl press toggles the page labels
+                HotKey(GenericFields.LanraFenFormHotKeyId);
+                Assert.True(Ui.PumpUntil(() => form.Opacity == 1));
+                bool shown = Ui.Field<PageLabel>(form, "pageLabelFirst").Visible;
+                IntPtr display = XOpenDisplay(IntPtr.Zero);
+                byte control = XKeysymToKeycode(display, (IntPtr)0xffe3); // XK_Control_L
+                XTestFakeKeyEvent(display, control, true, IntPtr.Zero);
+                XTestFakeKeyEvent(display, control, false, IntPtr.Zero);
+                XCloseDisplay(display);
+                Assert.True(Ui.PumpUntil(() => Ui.Field<PageLabel>(form, "pageLabelFirst").Visible != shown));
             });
         }
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11.so.6")]
+        private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        [DllImport("libXtst.so.6")]
+        private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool isPress, IntPtr delay);
     }
 }
