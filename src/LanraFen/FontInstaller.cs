@@ -22,6 +22,9 @@ namespace LanraFen
         //フォントコレクションです。
         private System.Drawing.Text.PrivateFontCollection myFontCollection;
 
+        //フォントデータのネイティブメモリ。フォントコレクションが使い続けるので、破棄まで解放しない。
+        private IntPtr pFontBuf;
+
         //Privateです。new とかできません。
         private FontInstaller()
         {
@@ -29,7 +32,7 @@ namespace LanraFen
             myFontCollection = new System.Drawing.Text.PrivateFontCollection();
 
             //フォントデータが入ったバイト配列のポインタを取得する。
-            IntPtr pFontBuf = Marshal.AllocCoTaskMem(fontBuf.Length);
+            pFontBuf = Marshal.AllocCoTaskMem(fontBuf.Length);
 
             //フォントデータをネイティブメモリ上にコピーする。
             Marshal.Copy(fontBuf, 0, pFontBuf, fontBuf.Length);
@@ -42,8 +45,12 @@ namespace LanraFen
 
             //.NET に認識させる
             myFontCollection.AddMemoryFont(pFontBuf, fontBuf.Length);
+        }
 
-            //確保したネイティブメモリを解放する
+        //フォントコレクションを破棄してから、確保したネイティブメモリを解放する
+        ~FontInstaller()
+        {
+            myFontCollection.Dispose();
             Marshal.FreeCoTaskMem(pFontBuf);
         }
 

@@ -175,7 +175,9 @@ namespace LanraFen
             LauncherLabelSettingsArray[0].WindowStyle = LauncherLabel.WindowStyleStruct.Min;
             // The icon is scaled to 32x32 and stored as Base64 text so it can be written with the
             // XML.
-            LauncherLabelSettingsArray[0].IconImageBase64 = GenericExtensionMethods.Base64Encode(new Bitmap(Properties.Resources.logout, new Size(32, 32)));
+            using (Bitmap logout = Properties.Resources.logout)
+            using (Bitmap logoutIcon = new Bitmap(logout, new Size(32, 32)))
+                LauncherLabelSettingsArray[0].IconImageBase64 = GenericExtensionMethods.Base64Encode(logoutIcon);
             LauncherLabelSettingsArray[0].Path = @"C:\Windows\System32\shutdown.exe";
             LauncherLabelSettingsArray[0].Args = "-l";
 
