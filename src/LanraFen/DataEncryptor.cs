@@ -63,11 +63,11 @@ namespace LanraFen
                 string str;
                 using (StreamReader sr = new StreamReader(path))
                 {
-                    string text2 = sr.ReadToEnd();
+                    string fileText = sr.ReadToEnd();
                     // This depends on that layout. A file shorter than 32 characters throws here,
                     // and the method returns null.
-                    IV = text2.Substring(0, 32);
-                    str = text2.Substring(32);
+                    IV = fileText.Substring(0, 32);
+                    str = fileText.Substring(32);
                 }
                 using (RijndaelManaged rijndael = new RijndaelManaged() { BlockSize = 256, KeySize = 256, Mode = CipherMode.CBC, Padding = PaddingMode.PKCS7, IV = Encoding.UTF8.GetBytes(IV), Key = Encoding.UTF8.GetBytes(secretKey) })
                 {

@@ -28,7 +28,7 @@ namespace LanraFen
         /// Set only while a drag starts from one of these buttons and cleared after DoDragDrop
         /// returns; a null value in the drop handler therefore means the drop came from outside.
         /// </summary>
-        private static LauncherLabel dragDropLauncherLabrl = null;
+        private static LauncherLabel dragDropLauncherLabel = null;
         private Point mouseDownPoint = new Point(0, 0);
         /// <summary>
         /// Shared by every button, so while any context menu is open, SetFocus on other buttons
@@ -84,14 +84,14 @@ namespace LanraFen
                 {
                     // An empty button has nothing to drag, so the static source is left unset.
                     if (string.IsNullOrEmpty(((LauncherLabel)s).Settings.Path)) return;
-                    dragDropLauncherLabrl = (LauncherLabel)s;
-                    string[] path = { dragDropLauncherLabrl.Settings.Path };
+                    dragDropLauncherLabel = (LauncherLabel)s;
+                    string[] path = { dragDropLauncherLabel.Settings.Path };
                     DataObject dragData = new DataObject(DataFormats.FileDrop, path);
                     // DoDragDrop blocks until the drop finishes, so the drop handler on the target
                     // runs while the source field is still set.
-                    dragDropLauncherLabrl.DoDragDrop(dragData, DragDropEffects.Copy);
-                    dragDropLauncherLabrl.ReleaseFocus();
-                    dragDropLauncherLabrl = null;
+                    dragDropLauncherLabel.DoDragDrop(dragData, DragDropEffects.Copy);
+                    dragDropLauncherLabel.ReleaseFocus();
+                    dragDropLauncherLabel = null;
                 }
             };
 
@@ -275,7 +275,7 @@ namespace LanraFen
             // ドロップされたデータがファイルでない場合
             if (e.Data.GetDataPresent(DataFormats.FileDrop) == false) return;
             // 外部からのドロップなら
-            if (dragDropLauncherLabrl == null)
+            if (dragDropLauncherLabel == null)
             {
                 // ドロップされたのが複数の場合は処理終了
                 string[] str = (string[])e.Data.GetData(DataFormats.FileDrop, false);
@@ -299,7 +299,7 @@ namespace LanraFen
                 }
             }
             // 別のボタンからのドロップの場合、上書きの可否を求めた後上書きする（シフトキーが押された場合はボタンを空にしない）
-            else if (dragDropLauncherLabrl != this)
+            else if (dragDropLauncherLabel != this)
             {
                 if (Settings.Path != null)
                 {
@@ -310,16 +310,16 @@ namespace LanraFen
                     {
                         // Register copies the settings, so clearing the source afterwards does not
                         // change this button.
-                        Register(dragDropLauncherLabrl.Settings, false);
+                        Register(dragDropLauncherLabel.Settings, false);
                         // With Shift held, the source keeps its registration, which turns the move
                         // into a copy.
-                        if ((ModifierKeys & Keys.Shift) != Keys.Shift) dragDropLauncherLabrl.Register(new LauncherLabelSettings(), false);
+                        if ((ModifierKeys & Keys.Shift) != Keys.Shift) dragDropLauncherLabel.Register(new LauncherLabelSettings(), false);
                     }
                 }
                 else
                 {
-                    Register(dragDropLauncherLabrl.Settings, false);
-                    if ((ModifierKeys & Keys.Shift) != Keys.Shift) dragDropLauncherLabrl.Register(new LauncherLabelSettings(), false);
+                    Register(dragDropLauncherLabel.Settings, false);
+                    if ((ModifierKeys & Keys.Shift) != Keys.Shift) dragDropLauncherLabel.Register(new LauncherLabelSettings(), false);
                 }
             }
         }

@@ -29,7 +29,7 @@ namespace WPFControls
         #endregion
 
         #region 変数
-        private static SHFileOperator sHFileOperator = new SHFileOperator();
+        private static SHFileOperator shFileOperator = new SHFileOperator();
 
         private string path;
         /// <summary>
@@ -291,9 +291,9 @@ namespace WPFControls
         {
             System.Windows.Controls.ContextMenu contextMenu = new System.Windows.Controls.ContextMenu();
 
-            System.Windows.Controls.MenuItem translateCMI = new System.Windows.Controls.MenuItem();
-            translateCMI.Header = "切り取り(_T)";
-            translateCMI.Click += (s, e) =>
+            System.Windows.Controls.MenuItem cutCMI = new System.Windows.Controls.MenuItem();
+            cutCMI.Header = "切り取り(_T)";
+            cutCMI.Click += (s, e) =>
             {
                 string[] fileSystemPaths = { this.path };
                 System.Windows.Forms.IDataObject dataObject = new System.Windows.Forms.DataObject(System.Windows.Forms.DataFormats.FileDrop, fileSystemPaths);
@@ -307,7 +307,7 @@ namespace WPFControls
                 // happens.
                 this.Visibility = System.Windows.Visibility.Collapsed;
             };
-            contextMenu.Items.Add(translateCMI);
+            contextMenu.Items.Add(cutCMI);
 
             System.Windows.Controls.MenuItem copyCMI = new System.Windows.Controls.MenuItem();
             copyCMI.Header = "コピー(_C)";
@@ -376,11 +376,11 @@ namespace WPFControls
 
             if(IsCut(data))
             {
-                sHFileOperator.OperationMove(new System.Windows.Interop.WindowInteropHelper(parent).Handle, joinedPath, toPath);
+                shFileOperator.OperationMove(new System.Windows.Interop.WindowInteropHelper(parent).Handle, joinedPath, toPath);
             }
             else
             {
-                sHFileOperator.OperationCopy(new System.Windows.Interop.WindowInteropHelper(parent).Handle, joinedPath, toPath);
+                shFileOperator.OperationCopy(new System.Windows.Interop.WindowInteropHelper(parent).Handle, joinedPath, toPath);
             }
 
         }

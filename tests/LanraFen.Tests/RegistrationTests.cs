@@ -92,14 +92,14 @@ namespace LanraFen.Tests
                 source.Register(new LauncherLabel.LauncherLabelSettings(Ui.TempFile("moved.txt"), LauncherLabel.RegTypeStruct.Path), false);
                 target.Register(Empty, false);
                 // the drop arrives while the source's DoDragDrop is under way
-                Ui.SetStatic(typeof(LauncherLabel), "dragDropLauncherLabrl", source);
+                Ui.SetStatic(typeof(LauncherLabel), "dragDropLauncherLabel", source);
                 try
                 {
                     target.DoDragDrop(source, Ui.FileDrop(source.Settings.Path));
                 }
                 finally
                 {
-                    Ui.SetStatic(typeof(LauncherLabel), "dragDropLauncherLabrl", null);
+                    Ui.SetStatic(typeof(LauncherLabel), "dragDropLauncherLabel", null);
                 }
                 Assert.Equal("moved.txt", target.Text);
                 Assert.Null(source.Settings.Path);
