@@ -281,7 +281,7 @@ namespace LanraFen
                 string[] str = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 // Drops of several files at once are ignored.
                 if (str.Length != 1) return;
-                string path = str[0].ToString();
+                string path = str[0];
 
                 // This tests for null only, so after a clear (Path null) no prompt appears, but an
                 // empty-string path would still ask.

@@ -379,9 +379,9 @@ namespace LanraFen
                         }
                         else
                         {
-                            if (LauncherLabelArray[(int)selectedLauncherLabel.Tag - 1].Visible)
+                            if (LauncherLabelArray[tag - 1].Visible)
                             {
-                                LauncherLabelArray[(int)selectedLauncherLabel.Tag - 1].SetFocus("");
+                                LauncherLabelArray[tag - 1].SetFocus("");
                             }
                             else
                             {

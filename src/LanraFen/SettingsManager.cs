@@ -202,14 +202,14 @@ namespace LanraFen
             IsHotKeyShiftLanraFen = false;		//LanraFen ホットキー (Shift)
             IsHotKeyAltLanraFen = false;			//LanraFen ホットキー (Alt)
             HotKeyKeyLanraFen = (int)Keys.Enter;	//LanraFen ホットキー キー
-            HotKeyModifierKeysLanraFen = 1;	//LanraFen ホットキー 修飾キー
+            HotKeyModifierKeysLanraFen = (int)HotKeyManager.ModifierKeysType.Control;	//LanraFen ホットキー 修飾キー
 
             IsUseHotKeyNeCopy = true;			//ホットキーを使う
             IsHotKeyCtrlNeCopy = true;			//NeCopy ホットキー (Ctrl)
             IsHotKeyShiftNeCopy = false;		//NeCopy ホットキー (Shift)
             IsHotKeyAltNeCopy = false;			//NeCopy ホットキー (Alt)
             HotKeyKeyNeCopy = (int)Keys.Space;	//NeCopy ホットキー キー
-            HotKeyModifierKeysNeCopy = 1;	//NeCopy ホットキー 修飾キー
+            HotKeyModifierKeysNeCopy = (int)HotKeyManager.ModifierKeysType.Control;	//NeCopy ホットキー 修飾キー
 
             //--------------------------ページ--------------------------
             PageNames = new string[12];

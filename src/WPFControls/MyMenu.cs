@@ -638,7 +638,7 @@ namespace WPFControls
                 this.y = (int)Math.Round(this.y / GetDpiScaleFactor(this).Y);
             }
 
-            this.Top = (double)this.y;
+            this.Top = this.y;
             // The height is pinned before any clamping so the window keeps its size when moved up.
             this.MaxHeight = this.Height;// タスクバーに隠されないように調整すると、引き伸ばせなくなってしまうので
             // A 10-unit gap is kept above the bottom of the work area; a window too tall to fit is
@@ -676,7 +676,7 @@ namespace WPFControls
                 this.x = 0;
             }
 
-            this.Left = (double)this.x;
+            this.Left = this.x;
         }
 
 
