@@ -5,7 +5,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Jobs 6, 7, 8, 11 and 16: a button's properties, launches, context menu and path popup.
+    // A button's properties, launches, context menu and path popup.
     public class ButtonTests
     {
         private static LauncherLabel Registered(int index, string path, int regType)

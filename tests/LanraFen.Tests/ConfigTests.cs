@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Jobs 12 and 13: the config dialog and the help; then what each dialog gives back.
+    // The config dialog and the help; then what each dialog gives back.
     public class ConfigTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Job 10: line mode, a drag from the centre panel.
+    // Line mode, a drag from the centre panel.
     public class LineModeTests
     {
         private static CustomPanel Panel

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Jobs 4 and 9: pages, and the keys that move round the ring.
+    // Pages, and the keys that move round the ring.
     public class PageTests
     {
         private static PageLabel Page(int index)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Job 5: registering a button by a drop from outside, onto a page label, or from another button.
+    // Registering a button by a drop from outside, onto a page label, or from another button.
     public class RegistrationTests
     {
         private static readonly LauncherLabel.LauncherLabelSettings Empty = new LauncherLabel.LauncherLabelSettings();

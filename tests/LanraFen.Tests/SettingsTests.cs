@@ -3,7 +3,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Job 14: the encrypted settings file.
+    // The encrypted settings file.
     public class SettingsTests
     {
         private static string TempPath(string name)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Job 1's default Send to shortcut: the .lnk file ShortcutManager writes.
+    // The default Send to shortcut: the .lnk file ShortcutManager writes.
     public class ShortcutTests
     {
         private static string Read(string path, out string arguments, out uint flags)

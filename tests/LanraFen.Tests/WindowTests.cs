@@ -9,7 +9,7 @@ using Xunit;
 
 namespace LanraFen.Tests
 {
-    // Jobs 1, 2, 3 and 15: the start, showing and hiding the launcher and NeCopy, the exit.
+    // The start, showing and hiding the launcher and NeCopy, the exit.
     public class WindowTests
     {
         private static void HotKey(int id)
